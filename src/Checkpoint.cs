@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Checkpoint : MonoBehaviour
+{	
+	public bool isTriggered;
+	
+	/// <summary>
+	/// Only the player's collider counts; the checkpoint hides itself, so it fires once until it is
+	/// shown again.
+	/// </summary>
+	void OnTriggerEnter(Collider other){
+		if(other.gameObject.tag == "Player"){
+			isTriggered = true;
+			gameObject.SetActive(false);
+			transform.parent.SendMessage("CheckpointTriggered");
+			// The checkpoint just taken becomes the point the car is reset to.
+			GameObject.FindGameObjectWithTag("MAIN").GetComponent<GameController>().SetResetPoint(transform);
+		}		
+	}
+}

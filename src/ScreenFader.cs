@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ScreenFader : MonoBehaviour
+{
+
+    public string nextLevelName;
+
+    private UnityEngine.UI.Image image;
+    public float fadeSpeed = 1.5f;
+    public float showLogoDelay = 5f;
+    private Color32 colorWhite = new Color32(255, 255, 255, 0);
+    private Color32 colorBlack = new Color32(255, 255, 255, 255);
+
+    private bool up = true;
+
+    void Awake(){
+        image = GetComponent<UnityEngine.UI.Image>();
+        image.color = colorWhite;
+        Invoke("ShowLogo", showLogoDelay);
+    }
+
+    void ShowLogo(){
+        up = false;
+    }
+
+    void Update(){
+        if (up)
+        {
+            image.color = Color32.Lerp(image.color, colorBlack, fadeSpeed * Time.time);
+        }
+        else
+        {
+            image.color = Color32.Lerp(image.color, colorWhite, fadeSpeed * Time.time);
+            if (image.color.a <= 0.01f && nextLevelName != null && !nextLevelName.Equals(string.Empty))
+            {
+                Application.LoadLevel(nextLevelName);
+            }
+        }
+    }
+}
