@@ -17,10 +17,11 @@ public class DoMoveX : MonoBehaviour
 	}
 	
 	void OnEnable(){
+		StartCoroutine("Moving");
 	}
 	
 	/// <summary>
-	/// Nothing starts this coroutine, and posX stays zero unless set elsewhere.
+	/// Started on enable; posX stays zero unless set elsewhere.
 	/// </summary>
 	IEnumerator Moving(){
 		yield return new WaitForSeconds(startDelay);

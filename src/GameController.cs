@@ -29,7 +29,7 @@ public class GameController : MonoBehaviour
 	
 	private Timer timer;
 	
-	private PlayerMoney money;
+	public PlayerMoney money;
 
 	private GameObject curCar;
 	

@@ -35,6 +35,14 @@ public class ServiceDoor : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Sent by the stop place when the car stands on all its trigger places: the car is repaired.
+    /// </summary>
+    void StopCar()
+    {
+        GameObject.FindGameObjectWithTag(Constants.PLAYER_TAG).GetComponent<CarStuffs>().RepairCar();
+    }
+
     public void CloseServiceDoor()
     {
         door.transform.DOLocalMoveZ(-1.49f, 1f, false);

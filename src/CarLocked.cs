@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarLocked : MonoBehaviour
+{
+	public int carIndex;
+}

@@ -1,0 +1,1 @@
+public enum CarPartCategories { rims, bumpers }

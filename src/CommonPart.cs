@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CommonPart : MonoBehaviour
+{
+	public bool unlocked;
+}

@@ -1,0 +1,1 @@
+public enum Direction { Left, Right, Up, Down }
