@@ -111,12 +111,12 @@ namespace UnityEngine
 				if (Call(b, "Start", null, false, out object result) && result is IEnumerator routine) b.StartCoroutine(routine);
 			}
 			foreach (MonoBehaviour b in live) if (b.live && b.started) Call(b, "Update", null, false, out _);
-			foreach (var call in invokes.Where(i => i.at <= now).ToList()) {
+			foreach (var call in invokes.Where(i => i.at <= now + 1e-5).ToList()) {
 				invokes.Remove(call);
 				if (call.owner) Call(call.owner, call.method, null, false, out _);
 			}
 			foreach (Routine r in routines.ToList())
-				if (routines.Contains(r) && (r.wakeAt < 0 ? r.frame < frame : r.wakeAt <= now)) Step(r);
+				if (routines.Contains(r) && (r.wakeAt < 0 ? r.frame < frame : r.wakeAt <= now + 1e-5)) Step(r);
 			DG.Tweening.DOTween.Step(Time.deltaTime);
 			DestroyQueued();
 			if (pendingLoad != null) {
