@@ -217,7 +217,7 @@ namespace UnityEngine
 		string objectName;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public static implicit operator bool(Object o) { return (object)o != null && !o.destroyed; }
+		public static implicit operator bool(Object o) { return (object)o != null && !o.destroyed && !(o is Component c && c.gameObject.destroyed); }
 
 		public static void Destroy(Object o) { Engine.destroyQueue.Add(o); }
 
