@@ -43,7 +43,7 @@ public static class Program
 			case "prefs": foreach (var pref in PlayerPrefs.All.OrderBy(p => p.Key)) Console.WriteLine("  " + pref.Key + " = " + pref.Value); break;
 			default: Console.WriteLine("unknown command: " + w[0]); break;
 			}
-		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException) {
+		} catch (Exception e) {
 			Console.WriteLine("cannot do that: " + e.Message);
 		}
 		PrintChanges();

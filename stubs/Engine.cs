@@ -31,7 +31,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) go.destroyed = true;
 			objects.Clear(); routines.Clear(); invokes.Clear(); destroyQueue.Clear();
 			DG.Tweening.DOTween.tweens.Clear();
-			now = 0; frame = 0; Time.timeScale = 1; AudioListener.pause = false;
+			now = 0; frame = 0; pendingLoad = null; Time.timeScale = 1; AudioListener.pause = false;
 			Load(scene);
 		}
 
@@ -316,8 +316,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
-
-		public static GameObject Find(string name) { return objectsLive().FirstOrDefault(o => o.name == name); }
 
 		public static GameObject FindGameObjectWithTag(string tag) { return objectsLive().FirstOrDefault(o => o.tag == tag); }
 

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum RuntimePlatform { OSXPlayer, IPhonePlayer, LinuxPlayer }
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public class HideInInspector : Attribute { }
 	public class SerializeField : Attribute { }
