@@ -96,7 +96,7 @@ public class GarageTests : GameTest
 		string[] ids = { "nonconsumable", "subscription", "other", "15000_coins", "33000_coins" };
 		int[] money = { 0, 0, 0, 15000, 48000 };
 		for (int i = 0; i < ids.Length; i++) {
-			shop.ProcessPurchase(new PurchaseEventArgs(new Product(new ProductDefinition(ids[i], ids[i], ProductType.Consumable))));
+			shop.ProcessPurchase(new PurchaseEventArgs(new Product(new ProductDefinition(ids[i], ids[i]))));
 			Assert.Equal(money[i], Money);
 		}
 		Assert.Contains("Unrecognized product: 'other'", Log);
