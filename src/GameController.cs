@@ -159,10 +159,10 @@ public class GameController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Does not check isGameOver, so it can still fire after the time is out.
+	/// Ignored once the game is over, after a time out or an earlier finish.
 	/// </summary>
 	public void FinishLineTriggered(string msg){
-		if(timerStarted)
+		if(timerStarted && !isGameOver)
 		{
 			DisplayCpCounter(msg);
 			isGameOver = true;
@@ -257,7 +257,7 @@ public class GameController : MonoBehaviour
 	
 	public void ResetCar()
 	{
-		curCar.transform.position += Vector3.one;
+		curCar.transform.position = resetPoint.position;
 		curCar.transform.rotation = Quaternion.identity;
 	}
 	

@@ -100,8 +100,10 @@ public class RaceTests : GameTest
 	[Fact]
 	public void TimeOutLosesWithRestartAndShowsAnAd()
 	{
-		Load("race", "wait 61");
+		Load("race", "wait 0.02", Ok, "wait 61", "enter CP1", "enter CP2", "enter CP3");
 		Assert.Equal("YOU LOSE", Text("Message"));
+		Assert.Equal(0, Money);
+		Assert.False(PlayerPrefs.HasKey("CurrentLevel"));
 		Assert.Contains("Ad shown at MissionEnd", Log);
 		Run("wait 2", "key Escape");
 		Assert.True(Shown("GameOverPanel"));
@@ -133,8 +135,8 @@ public class RaceTests : GameTest
 	[Fact]
 	public void ResetCarAndChangeCamera()
 	{
-		Load("race", "wait 0.02", "send MAIN ResetCar", "send MAIN ChangeCamera");
-		Assert.Equal(new Vector3(11, 1, 6), Find("Lada_priora_s_1").transform.position);
+		Load("race", "wait 0.02", "enter CP1", "send MAIN ResetCar", "send MAIN ChangeCamera");
+		Assert.Equal(new Vector3(0, 0, 100), Find("Lada_priora_s_1").transform.position);
 		Assert.True(Shown("Camera2"));
 		Assert.False(Shown("Camera1"));
 		Run("send MAIN ChangeCamera", "send MAIN ChangeCamera");
