@@ -200,7 +200,7 @@ public static class Scenes
 	static void Garage()
 	{
 		Ads();
-		GameObject car = Go("GarageCar", null, typeof(CarStuffs), typeof(ColorSetting2), typeof(CarLocked));
+		GameObject car = Go("GarageCar", null, typeof(AudioSource), typeof(CarStuffs), typeof(ColorSetting2), typeof(CarLocked));
 		CarStuffs stuffs = car.GetComponent<CarStuffs>();
 		stuffs.horn = Clip("horn");
 		stuffs.policeHorn = new[] { Clip("police1"), Clip("police2"), Clip("police3") };

@@ -23,10 +23,11 @@ public class CarStuffs : MonoBehaviour
 	public bool isDamagedCar = false;
 	
 	/// <summary>
-	/// Reuses the cached source; a source is added only when none is on the object.
+	/// Uses the source already on the object; a source is added only when none is there.
 	/// </summary>
 	public void Horn(){
-		if(!GetComponent<AudioSource>()){
+		audio = GetComponent<AudioSource>();
+		if(!audio){
 			audio = gameObject.AddComponent<AudioSource>();	
 		}
 		audio.clip = horn;
@@ -34,7 +35,8 @@ public class CarStuffs : MonoBehaviour
 	}
 	
 	public void PoliceHorn(){
-		if(!GetComponent<AudioSource>()){
+		audio = GetComponent<AudioSource>();
+		if(!audio){
 			audio = gameObject.AddComponent<AudioSource>();	
 		}
 		// Advances before playing, so the first press plays the second clip; wraps to zero at the
@@ -52,7 +54,8 @@ public class CarStuffs : MonoBehaviour
 	}
 	
 	public void DoorClap(){
-		if(!GetComponent<AudioSource>()){
+		audio = GetComponent<AudioSource>();
+		if(!audio){
 			audio = gameObject.AddComponent<AudioSource>();	
 		}
 		audio.clip = doorClap;
