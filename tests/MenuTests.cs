@@ -8,13 +8,13 @@ public class MenuTests : GameTest
 	public void SplashFadesInThenOutToTheMenu()
 	{
 		Load(Constants.INIT_SCENE, "wait 0.5");
-		Assert.Equal(1, Get<Image>("Splash").color.a, 2);
-		Run("wait 4.4");
+		Assert.Equal(0.5f, Get<Image>("Splash").color.a, 1);
+		Run("wait 6.1");
 		Assert.Equal(Constants.INIT_SCENE, Application.loadedLevelName);
 		Run("wait 0.2");
 		Assert.Equal(Constants.MENU_SCENE, Application.loadedLevelName);
-		Assert.Equal(Color.white, Get<Image>("Splash1").color);
-		Run("wait 5.1");
+		Assert.InRange(Get<Image>("Splash1").color.r, 0.05f, 0.95f);
+		Run("wait 7");
 		Assert.Equal(0, Get<Image>("Splash1").color.a);
 		Assert.Equal(Constants.MENU_SCENE, Application.loadedLevelName);
 	}
