@@ -33,30 +33,28 @@ public class Checkpoint2 : MonoBehaviour
 	public void SetSignDirection(Direction dir){
 		switch(dir){
 		case Direction.Left:
-			// Passes quaternion components as Euler angles, so these are not the current tilt in
-			// degrees.
-			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.x, 0.0f, transform.rotation.y));
+			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, 0.0f, transform.rotation.eulerAngles.z));
 			signR1.SetActive(false);
 			signL1.SetActive(true);
 			signR2.SetActive(false);
 			signL2.SetActive(true);
 			break;
 		case Direction.Right:
-			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.x, 0.0f, transform.rotation.y));
+			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, 0.0f, transform.rotation.eulerAngles.z));
 			signR1.SetActive(true);
 			signL1.SetActive(false);
 			signR2.SetActive(true);
 			signL2.SetActive(false);
 			break;
 		case Direction.Up:
-			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.x, -90.0f, transform.rotation.y));
+			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, -90.0f, transform.rotation.eulerAngles.z));
 			signR1.SetActive(true);
 			signL1.SetActive(false);
 			signR2.SetActive(true);
 			signL2.SetActive(false);
 			break;
 		case Direction.Down:
-			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.x, 90.0f, transform.rotation.y));
+			transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, 90.0f, transform.rotation.eulerAngles.z));
 			signR1.SetActive(true);
 			signL1.SetActive(false);
 			signR2.SetActive(true);

@@ -11,7 +11,7 @@ public class ColorSetting : MonoBehaviour
 
     private int newColor;
     private int oldColor;
-    private bool firstPaint;
+    private bool firstPaint = true;
 
     protected virtual void Start () 
     {
@@ -66,7 +66,6 @@ public class ColorSetting : MonoBehaviour
 
     public void SetColor()
     {
-        firstPaint = true;
         oldColor = newColor;
         newColor = UnityEngine.Random.Range(0, carColors.Length);
         if(firstPaint)

@@ -15,7 +15,7 @@ public class ColorSetting2 : MonoBehaviour
 
     private int newColor;
     private int oldColor;
-    private bool firstPaint;
+    private bool firstPaint = true;
 
     void Awake()
     {
@@ -82,7 +82,6 @@ public class ColorSetting2 : MonoBehaviour
 
     public void SetColor()
     {
-        firstPaint = true;
         oldColor = newColor;
         newColor = UnityEngine.Random.Range(0, carColors.Length);
         if (firstPaint)
