@@ -184,6 +184,7 @@ public class GameController : MonoBehaviour
 	}
 
 	public void TimeIsOut(){;
+		if(isGameOver) return;
 		isGameOver = true;
 		StartCoroutine("PlayerLose");
 	}

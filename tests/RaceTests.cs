@@ -95,6 +95,9 @@ public class RaceTests : GameTest
 		Run("wait 1");
 		Assert.True(Shown("GameOverPanel"));
 		Assert.False(Shown("RestartBtn"));
+		Run("wait 105");
+		Assert.Equal("YOU WIN", Text("Message"));
+		Assert.False(Shown("RestartBtn"));
 	}
 
 	[Fact]
