@@ -7,8 +7,8 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum ProductType { Consumable }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { PaymentDeclined }
 	public enum InitializationFailureReason { NoProductsAvailable }
 
@@ -17,9 +17,8 @@ namespace UnityEngine.Purchasing
 
 	public class IDs : IEnumerable
 	{
-		readonly Dictionary<string, string> ids = new Dictionary<string, string>();
-		public void Add(string id, params string[] stores) { foreach (string store in stores) ids[store] = id; }
-		public IEnumerator GetEnumerator() { return ids.GetEnumerator(); }
+		public void Add(string id, params string[] stores) { }
+		public IEnumerator GetEnumerator() { yield break; }
 	}
 
 	public class ProductDefinition
