@@ -9,12 +9,12 @@ public class Checkpoint : MonoBehaviour
 	/// shown again.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
-		if(other.gameObject.tag == "Player"){
+		if(other.gameObject.tag == Constants.PLAYER_TAG){
 			isTriggered = true;
 			gameObject.SetActive(false);
 			transform.parent.SendMessage("CheckpointTriggered");
 			// The checkpoint just taken becomes the point the car is reset to.
-			GameObject.FindGameObjectWithTag("MAIN").GetComponent<GameController>().SetResetPoint(transform);
+			GameObject.FindGameObjectWithTag(Constants.MAIN_TAG).GetComponent<GameController>().SetResetPoint(transform);
 		}		
 	}
 }

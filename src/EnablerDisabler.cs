@@ -7,7 +7,7 @@ public class EnablerDisabler : MonoBehaviour {
 	{
 		// Switches off the listed objects when the player enters; objects already off are left
 		// alone.
-		if(other.gameObject.tag == "Player" && disableGO.Length > 0)
+		if(other.gameObject.tag == Constants.PLAYER_TAG && disableGO.Length > 0)
 		{
 			foreach(GameObject go in disableGO){
 				if(go.activeSelf){

@@ -45,7 +45,7 @@ public class ToggleControls : MonoBehaviour
 
     public void OnBtnOkSelectedControls()
     {
-        GameObject go = GameObject.FindGameObjectWithTag("MAIN");
+        GameObject go = GameObject.FindGameObjectWithTag(Constants.MAIN_TAG);
         go.SendMessage("SetControlType", controlType, SendMessageOptions.DontRequireReceiver);
         go.GetComponent<InputManager3>().ControlType = controlType;
     }
