@@ -8,11 +8,6 @@ public class DoScale : MonoBehaviour
 		
 	private Image img;
 		
-		
-	public DoScale()
-	{
-
-	}
 	
     void Start()
     {

@@ -183,7 +183,7 @@ public class GameController : MonoBehaviour
 		money.AddMoney(_money, false);
 	}
 
-	public void TimeIsOut(){;
+	public void TimeIsOut(){
 		if(isGameOver) return;
 		isGameOver = true;
 		StartCoroutine("PlayerLose");

@@ -28,8 +28,7 @@ public class Reward : MonoBehaviour
     IEnumerator Hide(){
         yield return new WaitForSeconds(3f);
         m_Transform.DOMoveX(1000, 1, true);
-        PlayerMoney money = GameObject.FindGameObjectWithTag(Constants.MAIN_TAG).GetComponent<GameController2>().money;
-        money.AddMoney(rewardInt, false);
+        GameObject.FindGameObjectWithTag(Constants.MAIN_TAG).GetComponent<GameController2>().money.AddMoney(rewardInt, false);
         yield return new WaitForSeconds(1);
         m_Transform.DOMoveX(posX, 0, true);
         enabled = false;

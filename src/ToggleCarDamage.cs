@@ -20,7 +20,7 @@ public class ToggleCarDamage : MonoBehaviour
     void LoadSetting()
     {
         carDamageInt = PlayerPrefs.GetInt(Constants.CAR_DAMAGE_PREF, 0);
-        CarDamage = carDamageInt == 1 ? true : false;
+        CarDamage = carDamageInt == 1;
         toggleCarDamage.GetComponent<UnityEngine.UI.Toggle>().isOn = CarDamage;
     }
 
