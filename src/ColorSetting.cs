@@ -32,11 +32,11 @@ public class ColorSetting : MonoBehaviour
     private void PaintCar()
     {
         
-        foreach (Transform _colorableParts in colorableParts)
+        foreach (Transform colorablePart in colorableParts)
         {
-            if (_colorableParts.GetComponent<Renderer>())
+            if (colorablePart.GetComponent<Renderer>())
             {
-                Renderer r = _colorableParts.GetComponent<Renderer>();
+                Renderer r = colorablePart.GetComponent<Renderer>();
                 if (colorMaskShader)
                 {
                     r.material.SetColor("_RedColor", carColor);
